@@ -1067,6 +1067,57 @@ namespace NosComptes
 			}
 			return retour;
 		}
+		/// <summary>
+		/// The report of the expenses in ld and of every transfer, with lPaye and lSolde in lp
+		/// order. A balance is what the participant paid less his share, plus the transfers he made,
+		/// less those he received: a negative balance is an amount due to the group.
+		/// </summary>
+		public unBilan computeBilan ( string filename, ArrayList ld, ArrayList lp )
+		{
+			unBilan b = new unBilan(lp.Count);
+			// getDepenseInfo gives the shares in listParticipants order.
+			ArrayList aP = listParticipants(filename);
+			foreach ( uneDepense ud in ld )
+			{
+				uneDepenseComplete udc = getDepenseInfo(filename, ud.id);
+				b.total += udc.montant;
+				double[] paye = repartition(udc.montant, udc.ap_pp, udc.ap_pv);
+				double[] profite = repartition(udc.montant, udc.ab_pp, udc.ab_pv);
+				for ( int i=0; i<aP.Count; i++ )
+				{
+					int pos_p = indexOfParticipant(lp, ((unParticipant) aP[i]).id);
+					if ( pos_p >= 0 )
+					{
+						b.lPaye[pos_p] += paye[i];
+						b.lSolde[pos_p] += paye[i] - profite[i];
+					}
+				}
+			}
+			foreach ( unTransfert ut in listTransferts(filename) )
+			{
+				int pos_de = indexOfParticipant(lp, ut.idp_de);
+				int pos_a = indexOfParticipant(lp, ut.idp_a);
+				if ( pos_de >= 0 ) b.lSolde[pos_de] += ut.montant;
+				if ( pos_a >= 0 ) b.lSolde[pos_a] -= ut.montant;
+			}
+			return b;
+		}
+		/// <summary>
+		/// Each participant's part of montant: in proportion to the coefficients when any is set,
+		/// else the amounts themselves.
+		/// </summary>
+		private double[] repartition ( double montant, ArrayList parts, ArrayList valeurs )
+		{
+			double[] retour = new double[parts.Count];
+			int totalParts = 0;
+			foreach ( object part in parts ) totalParts += Convert.ToInt32(part);
+			for ( int i=0; i<parts.Count; i++ )
+			{
+				if ( totalParts > 0 ) retour[i] = montant * Convert.ToInt32(parts[i]) / totalParts;
+				else retour[i] = Convert.ToDouble(valeurs[i]);
+			}
+			return retour;
+		}
 		public ArrayList listTransferts ( string filename )
 		{
 			ArrayList retour = new ArrayList();
