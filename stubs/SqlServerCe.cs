@@ -122,8 +122,8 @@ namespace System.Data.SqlServerCe
                 "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"'(\d{1,2})/(\d{1,2})/(\d{4})'", delegate(Match m)
             {
-                return new DateTime(int.Parse(m.Groups[3].Value), int.Parse(m.Groups[1].Value),
-                    int.Parse(m.Groups[2].Value)).ToString("'yyyy-MM-dd'", CultureInfo.InvariantCulture);
+                return "'" + new DateTime(int.Parse(m.Groups[3].Value), int.Parse(m.Groups[1].Value),
+                    int.Parse(m.Groups[2].Value)).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
             });
             return Regex.Replace(sql, @"\bMSysObjects\b",
                 "(SELECT name AS Name FROM sqlite_master WHERE type = 'table')", RegexOptions.IgnoreCase);

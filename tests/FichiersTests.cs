@@ -1,0 +1,213 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace NosComptes.Tests
+{
+    public class FichiersTests : IDisposable
+    {
+        private readonly Accounts accounts = new Accounts();
+        private readonly Fichiers f = new Fichiers();
+
+        public void Dispose()
+        {
+            accounts.Dispose();
+        }
+
+        private int Id(string account, int index)
+        {
+            return ((unParticipant)f.listParticipants(account)[index]).id;
+        }
+
+        /// <summary>
+        /// An expense of the given date, with one coefficient or amount a participant for who paid
+        /// and who profited; byValue puts the numbers in the amount lists.
+        /// </summary>
+        private static uneDepenseComplete Depense(double montant, bool byValue, double[] paid, double[] profited)
+        {
+            uneDepenseComplete udc = new uneDepenseComplete();
+            udc.libelle = "Train";
+            udc.montant = montant;
+            udc.date = new DateTime(2026, 3, 4);
+            for (int i = 0; i < paid.Length; i++)
+            {
+                udc.ap_pp.Add(byValue ? 0 : (int)paid[i]);
+                udc.ap_pv.Add(byValue ? paid[i] : 0.0);
+                udc.ab_pp.Add(byValue ? 0 : (int)profited[i]);
+                udc.ab_pv.Add(byValue ? profited[i] : 0.0);
+            }
+            return udc;
+        }
+
+        private unTransfert Transfert(int de, int a, double montant)
+        {
+            unTransfert ut = new unTransfert();
+            ut.idp_de = de;
+            ut.idp_a = a;
+            ut.libelle = "Refund";
+            ut.montant = montant;
+            ut.date = new DateTime(2026, 1, 2);
+            return ut;
+        }
+
+        [Fact]
+        public void ListsOnlyFilesHoldingTheSixTables()
+        {
+            string account = accounts.New(f);
+            string other = accounts.Name("Other");
+            File.WriteAllBytes(Accounts.Folder + other, new byte[0]);
+            ArrayList list = f.ListeComptes();
+            Assert.Contains(account, list.ToArray());
+            Assert.DoesNotContain(other, list.ToArray());
+        }
+
+        [Fact]
+        public void RenameMovesTheFileAndRefusesATakenName()
+        {
+            string a = accounts.New(f), b = accounts.New(f), c = accounts.Name("Renamed");
+            Assert.False(f.renommerCompte(a, b));
+            Assert.True(File.Exists(Accounts.Folder + a));
+            Assert.True(f.renommerCompte(a, c));
+            Assert.DoesNotContain(a, f.ListeComptes().ToArray());
+            Assert.Contains(c, f.ListeComptes().ToArray());
+        }
+
+        [Fact]
+        public void DeleteRemovesTheAccount()
+        {
+            string a = accounts.New(f);
+            f.deleteCompte(a);
+            Assert.DoesNotContain(a, f.ListeComptes().ToArray());
+        }
+
+        [Fact]
+        public void DescriptionIsKept()
+        {
+            string a = accounts.New(f);
+            Assert.Equal("", f.descriptionCompte(a));
+            Assert.True(f.descriptionCompte(a, "Holidays"));
+            Assert.True(f.descriptionCompte(a, "Holidays in the Alps"));
+            Assert.Equal("Holidays in the Alps", f.descriptionCompte(a));
+        }
+
+        [Fact]
+        public void ParticipantsAreAddedModifiedAndDeleted()
+        {
+            string a = accounts.New(f);
+            int anne = f.ajouterParticipant(a, "Anne", 1);
+            int bob = f.ajouterParticipant(a, "Bob", 2);
+            Assert.True(anne > 0 && bob > anne);
+            Assert.True(f.modifierParticipant(a, bob, "Bobby", 3));
+            Assert.True(f.modifierParticipant(a, bob, "Bobby", 4));
+            Assert.True(f.supprimerParticipant(a, anne));
+            unParticipant p = (unParticipant)Assert.Single(f.listParticipants(a));
+            Assert.Equal(new object[] { bob, "Bobby", 4 }, new object[] { p.id, p.nom, p.part });
+            Assert.Equal(1, f.nbParticipants(a));
+        }
+
+        [Fact]
+        public void DuplicateNameIsRefused()
+        {
+            string a = accounts.New(f, "Anne", "Bob");
+            List<string> texts = Accounts.Answering(delegate
+            {
+                Assert.Equal(0, f.ajouterParticipant(a, "Anne", 1));
+                Assert.False(f.modifierParticipant(a, Id(a, 1), "Anne", 1));
+            });
+            Assert.Equal(new[] { "ERROR: this name already exist", "ERROR: this name already exist" }, texts);
+            Assert.Equal("Bob", ((unParticipant)f.listParticipants(a)[1]).nom);
+        }
+
+        [Fact]
+        public void ParticipantInAnExpenseOrATransferIsNotDeleted()
+        {
+            string a = accounts.New(f, "Anne", "Bob", "Cleo");
+            f.ajouterDepense(a, Depense(10, false, new double[] { 1, 0, 0 }, new double[] { 1, 0, 0 }));
+            f.ajouterTransfert(a, Transfert(Id(a, 1), Id(a, 0), 5));
+            Assert.False(f.verifSupprimerParticipant(a, Id(a, 0)));
+            Assert.False(f.verifSupprimerParticipant(a, Id(a, 1)));
+            Assert.True(f.verifSupprimerParticipant(a, Id(a, 2)));
+            // The file itself refuses the delete of a participant that rows still name.
+            Assert.Single(Accounts.Answering(delegate { Assert.False(f.supprimerParticipant(a, Id(a, 1))); }));
+            Assert.Equal(3, f.nbParticipants(a));
+        }
+
+        [Fact]
+        public void ExpenseIsStoredReadBackModifiedAndDeleted()
+        {
+            string a = accounts.New(f, "Anne", "Bob");
+            int id = f.ajouterDepense(a, Depense(30.5, false, new double[] { 1, 0 }, new double[] { 1, 2 }));
+            uneDepenseComplete back = f.getDepenseInfo(a, id);
+            Assert.Equal(new DateTime(2026, 3, 4), back.date);
+            Assert.Equal("Train", back.libelle);
+            Assert.Equal(30.5, back.montant);
+            Assert.Equal(new object[] { 1, 0 }, back.ap_pp.ToArray());
+            Assert.Equal(new object[] { 1, 2 }, back.ab_pp.ToArray());
+
+            uneDepenseComplete changed = Depense(30.5, true, new double[] { 10.5, 20 }, new double[] { 0, 30.5 });
+            changed.id = id;
+            changed.date = new DateTime(2026, 11, 12);
+            Assert.True(f.modifierDepense(a, changed, f.listParticipants(a)));
+            back = f.getDepenseInfo(a, id);
+            Assert.Equal(new DateTime(2026, 11, 12), back.date);
+            Assert.Equal(new object[] { 0, 0 }, back.ap_pp.ToArray());
+            Assert.Equal(new object[] { 10.5, 20.0 }, back.ap_pv.ToArray());
+            Assert.Equal(new object[] { 0.0, 30.5 }, back.ab_pv.ToArray());
+            Assert.Equal(new DateTime(2026, 11, 12), ((uneDepense)Assert.Single(f.listDepenses(a))).date);
+
+            // Without force the shares still name the expense, and the file refuses the delete.
+            Assert.False(f.verifSupprimerDepense(a, id));
+            Assert.Single(Accounts.Answering(delegate { Assert.False(f.supprimerDepense(a, id, false)); }));
+            Assert.True(f.supprimerDepense(a, id, true));
+            Assert.Empty(f.listDepenses(a));
+            Assert.True(f.verifSupprimerParticipant(a, Id(a, 0)));
+        }
+
+        [Fact]
+        public void TransfersAreAddedModifiedAndDeleted()
+        {
+            string a = accounts.New(f, "Anne", "Bob");
+            unTransfert ut = Transfert(Id(a, 0), Id(a, 1), 12.5);
+            ut.id = f.ajouterTransfert(a, ut);
+            Assert.True(ut.id > 0);
+            ut.idp_de = Id(a, 1);
+            ut.idp_a = Id(a, 0);
+            ut.montant = 7;
+            ut.date = new DateTime(2026, 12, 25);
+            Assert.True(f.modifierTransfert(a, ut));
+            unTransfert back = (unTransfert)Assert.Single(f.listTransferts(a));
+            Assert.Equal(new object[] { ut.id, Id(a, 1), Id(a, 0), "Refund", 7.0, new DateTime(2026, 12, 25) },
+                new object[] { back.id, back.idp_de, back.idp_a, back.libelle, back.montant, back.date });
+            Assert.True(f.supprimerTransfert(a, back));
+            Assert.Empty(f.listTransferts(a));
+        }
+
+        [Fact]
+        public void ReportSplitsByCoefficientAndCountsTransfers()
+        {
+            string a = accounts.New(f, "A", "B");
+            f.ajouterParticipant(a, "C", 2);
+            f.ajouterDepense(a, Depense(40, false, new double[] { 1, 0, 0 }, new double[] { 1, 1, 2 }));
+            ArrayList lp = f.listParticipants(a);
+            unBilan b = f.computeBilan(a, f.listDepenses(a), lp);
+            Assert.Equal(40, b.total);
+            Assert.Equal(new double[] { 40, 0, 0 }, b.lPaye);
+            Assert.Equal(new double[] { 30, -10, -20 }, b.lSolde);
+            f.ajouterTransfert(a, Transfert(Id(a, 1), Id(a, 0), 10));
+            b = f.computeBilan(a, f.listDepenses(a), lp);
+            Assert.Equal(new double[] { 20, 0, -20 }, b.lSolde);
+        }
+
+        [Fact]
+        public void ReportTakesTheAmountsOfAnExpenseByValue()
+        {
+            string a = accounts.New(f, "A", "B", "C");
+            f.ajouterDepense(a, Depense(9, true, new double[] { 4, 5, 0 }, new double[] { 0, 0, 9 }));
+            unBilan b = f.computeBilan(a, f.listDepenses(a), f.listParticipants(a));
+            Assert.Equal(new double[] { 4, 5, 0 }, b.lPaye);
+            Assert.Equal(new double[] { 4, 5, -9 }, b.lSolde);
+        }
+    }
+}
