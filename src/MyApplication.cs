@@ -900,6 +900,7 @@ namespace NosComptes
             // The lists are cleared before being refilled with one entry per participant in lp
             // order.
             laDepenseComplete.clear();
+            laDepenseComplete.date = DateTime.Today;
             int np = lp.Count;
             for (int i = 0; i < np; i++)
             {
@@ -1131,6 +1132,7 @@ namespace NosComptes
         //private methods
         private void FillPanelfromUneDepense(bool opp, bool opb)
         {
+            mainForm.CD1_1_m_picker.Value = laDepenseComplete.date;
             mainForm.CD1_1_tbLibelle.Text = laDepenseComplete.libelle;
             mainForm.CD1_1_tbPrix.Text = MyConvert.ToFrmString(laDepenseComplete.montant);
             int np = lp.Count;

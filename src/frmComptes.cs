@@ -1794,6 +1794,9 @@ namespace NosComptes
 			this.tb.Buttons.Add(this.tbbAnnuler);
 			this.tb.ImageList = il;
 			this.tb.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.tb_ButtonClick);
+			// On the device the toolbar sits in the bottom bar, under the 240x270 pages.
+			this.tb.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.ClientSize = new System.Drawing.Size(240, 270 + this.tb.Height);
 			// 
 			// tbbAnnuler
 			// 
