@@ -178,10 +178,10 @@ namespace NosComptes
 		private System.Windows.Forms.PictureBox banniere;
 		/// <summary>
 		/// Last accepted indices of the From and For boxes, used to undo a choice that would make
-		/// both boxes equal. Both start at 0 and are changed only by the two SelectedIndexChanged
-		/// handlers.
+		/// both boxes equal. Both start at -1, as the boxes do, and are changed only by the two
+		/// SelectedIndexChanged handlers.
 		/// </summary>
-		private int oldindice_de, oldindice_a; 
+		private int oldindice_de = -1, oldindice_a = -1; 
 		private System.Windows.Forms.PictureBox pbGeneralS;
 		private System.Windows.Forms.PictureBox pbParticipantsS;
 		private System.Windows.Forms.PictureBox pbDepensesS;
@@ -2104,7 +2104,8 @@ namespace NosComptes
 		private void cbDe_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			int indice = this.CT1cbDe.SelectedIndex;
-			if (indice==this.CT1cbA.SelectedIndex)
+			// Two empty boxes (-1) are no clash.
+			if (indice >= 0 && indice==this.CT1cbA.SelectedIndex)
 				this.CT1cbDe.SelectedIndex = this.oldindice_de;
 			else this.oldindice_de = indice;
 		}
@@ -2116,7 +2117,8 @@ namespace NosComptes
 		private void cbA_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			int indice = this.CT1cbA.SelectedIndex;
-			if (indice==this.CT1cbDe.SelectedIndex)
+			// Two empty boxes (-1) are no clash.
+			if (indice >= 0 && indice==this.CT1cbDe.SelectedIndex)
 				this.CT1cbA.SelectedIndex = this.oldindice_a;
 			else this.oldindice_a = indice;
 		}
