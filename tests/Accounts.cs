@@ -40,6 +40,26 @@ namespace NosComptes.Tests
         }
 
         /// <summary>
+        /// An expense "Train" of 4 March 2026, with one coefficient or amount a participant for who
+        /// paid and who profited.
+        /// </summary>
+        public static uneDepenseComplete Depense(double montant, double[] paid, bool paidByValue, double[] profited, bool profitedByValue)
+        {
+            uneDepenseComplete udc = new uneDepenseComplete();
+            udc.libelle = "Train";
+            udc.montant = montant;
+            udc.date = new DateTime(2026, 3, 4);
+            for (int i = 0; i < paid.Length; i++)
+            {
+                udc.ap_pp.Add(paidByValue ? 0 : (int)paid[i]);
+                udc.ap_pv.Add(paidByValue ? paid[i] : 0.0);
+                udc.ab_pp.Add(profitedByValue ? 0 : (int)profited[i]);
+                udc.ab_pv.Add(profitedByValue ? profited[i] : 0.0);
+            }
+            return udc;
+        }
+
+        /// <summary>
         /// Runs action, answering each message box it shows with the box's first button (OK or
         /// Yes); returns the texts of the boxes.
         /// </summary>

@@ -21,26 +21,6 @@ namespace NosComptes.Tests
             return ((unParticipant)f.listParticipants(account)[index]).id;
         }
 
-        /// <summary>
-        /// An expense of the given date, with one coefficient or amount a participant for who paid
-        /// and who profited; byValue puts the numbers in the amount lists.
-        /// </summary>
-        private static uneDepenseComplete Depense(double montant, bool byValue, double[] paid, double[] profited)
-        {
-            uneDepenseComplete udc = new uneDepenseComplete();
-            udc.libelle = "Train";
-            udc.montant = montant;
-            udc.date = new DateTime(2026, 3, 4);
-            for (int i = 0; i < paid.Length; i++)
-            {
-                udc.ap_pp.Add(byValue ? 0 : (int)paid[i]);
-                udc.ap_pv.Add(byValue ? paid[i] : 0.0);
-                udc.ab_pp.Add(byValue ? 0 : (int)profited[i]);
-                udc.ab_pv.Add(byValue ? profited[i] : 0.0);
-            }
-            return udc;
-        }
-
         private unTransfert Transfert(int de, int a, double montant)
         {
             unTransfert ut = new unTransfert();
@@ -124,7 +104,7 @@ namespace NosComptes.Tests
         public void ParticipantInAnExpenseOrATransferIsNotDeleted()
         {
             string a = accounts.New(f, "Anne", "Bob", "Cleo");
-            f.ajouterDepense(a, Depense(10, false, new double[] { 1, 0, 0 }, new double[] { 1, 0, 0 }));
+            f.ajouterDepense(a, Accounts.Depense(10, new double[] { 1, 0, 0 }, false, new double[] { 1, 0, 0 }, false));
             f.ajouterTransfert(a, Transfert(Id(a, 1), Id(a, 0), 5));
             Assert.False(f.verifSupprimerParticipant(a, Id(a, 0)));
             Assert.False(f.verifSupprimerParticipant(a, Id(a, 1)));
@@ -138,7 +118,7 @@ namespace NosComptes.Tests
         public void ExpenseIsStoredReadBackModifiedAndDeleted()
         {
             string a = accounts.New(f, "Anne", "Bob");
-            int id = f.ajouterDepense(a, Depense(30.5, false, new double[] { 1, 0 }, new double[] { 1, 2 }));
+            int id = f.ajouterDepense(a, Accounts.Depense(30.5, new double[] { 1, 0 }, false, new double[] { 1, 2 }, false));
             uneDepenseComplete back = f.getDepenseInfo(a, id);
             Assert.Equal(new DateTime(2026, 3, 4), back.date);
             Assert.Equal("Train", back.libelle);
@@ -146,7 +126,7 @@ namespace NosComptes.Tests
             Assert.Equal(new object[] { 1, 0 }, back.ap_pp.ToArray());
             Assert.Equal(new object[] { 1, 2 }, back.ab_pp.ToArray());
 
-            uneDepenseComplete changed = Depense(30.5, true, new double[] { 10.5, 20 }, new double[] { 0, 30.5 });
+            uneDepenseComplete changed = Accounts.Depense(30.5, new double[] { 10.5, 20 }, true, new double[] { 0, 30.5 }, true);
             changed.id = id;
             changed.date = new DateTime(2026, 11, 12);
             Assert.True(f.modifierDepense(a, changed, f.listParticipants(a)));
@@ -189,7 +169,7 @@ namespace NosComptes.Tests
         {
             string a = accounts.New(f, "A", "B");
             f.ajouterParticipant(a, "C", 2);
-            f.ajouterDepense(a, Depense(40, false, new double[] { 1, 0, 0 }, new double[] { 1, 1, 2 }));
+            f.ajouterDepense(a, Accounts.Depense(40, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 2 }, false));
             ArrayList lp = f.listParticipants(a);
             unBilan b = f.computeBilan(a, f.listDepenses(a), lp);
             Assert.Equal(40, b.total);
@@ -204,7 +184,7 @@ namespace NosComptes.Tests
         public void ReportTakesTheAmountsOfAnExpenseByValue()
         {
             string a = accounts.New(f, "A", "B", "C");
-            f.ajouterDepense(a, Depense(9, true, new double[] { 4, 5, 0 }, new double[] { 0, 0, 9 }));
+            f.ajouterDepense(a, Accounts.Depense(9, new double[] { 4, 5, 0 }, true, new double[] { 0, 0, 9 }, true));
             unBilan b = f.computeBilan(a, f.listDepenses(a), f.listParticipants(a));
             Assert.Equal(new double[] { 4, 5, 0 }, b.lPaye);
             Assert.Equal(new double[] { 4, 5, -9 }, b.lSolde);

@@ -349,31 +349,23 @@ namespace NosComptes.Tests
         public void ExpenseModifyShowsTheStoredExpenseThenDelete()
         {
             string a = accounts.New(f, "Anne", "Bob");
-            uneDepenseComplete udc = new uneDepenseComplete();
-            udc.libelle = "Museum";
-            udc.montant = 12;
-            udc.date = new DateTime(2026, 3, 4);
-            udc.ap_pp.AddRange(new object[] { 0, 0 });
-            udc.ap_pv.AddRange(new object[] { 12.0, 0.0 });
-            udc.ab_pp.AddRange(new object[] { 1, 3 });
-            udc.ab_pv.AddRange(new object[] { 0.0, 0.0 });
-            f.ajouterDepense(a, udc);
+            f.ajouterDepense(a, Accounts.Depense(12, new double[] { 12, 0 }, true, new double[] { 1, 3 }, false));
             Start();
             Open(a);
             Click("CGpbDepenses_Click");
             Select(form.CDlvD, 0);
             Click("btnModifierD_Click");
             Assert.Equal(new DateTime(2026, 3, 4), form.CD1_1_m_picker.Value.Date);
-            Assert.Equal("Museum", form.CD1_1_tbLibelle.Text);
+            Assert.Equal("Train", form.CD1_1_tbLibelle.Text);
             Assert.Equal("12.00", form.CD1_1_tbPrix.Text);
             Assert.True(form.CD1_2_rbValeur.Checked);
             Assert.Equal("12.00", form.CD1_2_tb1.Text);
             Assert.True(form.CD1_3_rbPart.Checked);
             Assert.Equal(3, form.CD1_3_nud2.Value);
-            form.CD1_1_tbLibelle.Text = "Museums";
+            form.CD1_1_tbLibelle.Text = "Trains";
             Ok();
             uneDepense ud = (uneDepense)Assert.Single(f.listDepenses(a));
-            Assert.Equal("Museums", ud.libelle);
+            Assert.Equal("Trains", ud.libelle);
             Assert.Equal(new DateTime(2026, 3, 4), ud.date);
 
             Accounts.Answering(delegate { Click("btnSupprimerD_Click"); });
@@ -441,15 +433,7 @@ namespace NosComptes.Tests
         {
             string a = accounts.New(f, "A", "B");
             f.ajouterParticipant(a, "C", 2);
-            uneDepenseComplete udc = new uneDepenseComplete();
-            udc.libelle = "Food";
-            udc.montant = 40;
-            udc.date = DateTime.Today;
-            udc.ap_pp.AddRange(new object[] { 1, 0, 0 });
-            udc.ap_pv.AddRange(new object[] { 0.0, 0.0, 0.0 });
-            udc.ab_pp.AddRange(new object[] { 1, 1, 2 });
-            udc.ab_pv.AddRange(new object[] { 0.0, 0.0, 0.0 });
-            f.ajouterDepense(a, udc);
+            f.ajouterDepense(a, Accounts.Depense(40, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 2 }, false));
             FichiersTransfert(a, 10);
             Start();
             Open(a);
