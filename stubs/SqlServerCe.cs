@@ -170,7 +170,8 @@ namespace System.Data.SqlServerCe
         {
             return SqlCeException.Run(delegate
             {
-                using (SqliteDataAdapter da = new SqliteDataAdapter(SelectCommand.ToSqlite()))
+                using (SqliteCommand cmd = SelectCommand.ToSqlite())
+                using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
                     return da.Fill(dataSet, srcTable);
             });
         }
