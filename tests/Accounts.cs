@@ -60,6 +60,20 @@ namespace NosComptes.Tests
         }
 
         /// <summary>
+        /// A transfer "Refund" of 2 January 2026.
+        /// </summary>
+        public static unTransfert Transfert(int de, int a, double montant)
+        {
+            unTransfert ut = new unTransfert();
+            ut.idp_de = de;
+            ut.idp_a = a;
+            ut.libelle = "Refund";
+            ut.montant = montant;
+            ut.date = new DateTime(2026, 1, 2);
+            return ut;
+        }
+
+        /// <summary>
         /// Runs action, answering each message box it shows with the box's first button (OK or
         /// Yes); returns the texts of the boxes.
         /// </summary>

@@ -21,17 +21,6 @@ namespace NosComptes.Tests
             return ((unParticipant)f.listParticipants(account)[index]).id;
         }
 
-        private unTransfert Transfert(int de, int a, double montant)
-        {
-            unTransfert ut = new unTransfert();
-            ut.idp_de = de;
-            ut.idp_a = a;
-            ut.libelle = "Refund";
-            ut.montant = montant;
-            ut.date = new DateTime(2026, 1, 2);
-            return ut;
-        }
-
         [Fact]
         public void ListsOnlyFilesHoldingTheSixTables()
         {
@@ -105,7 +94,7 @@ namespace NosComptes.Tests
         {
             string a = accounts.New(f, "Anne", "Bob", "Cleo");
             f.ajouterDepense(a, Accounts.Depense(10, new double[] { 1, 0, 0 }, false, new double[] { 1, 0, 0 }, false));
-            f.ajouterTransfert(a, Transfert(Id(a, 1), Id(a, 0), 5));
+            f.ajouterTransfert(a, Accounts.Transfert(Id(a, 1), Id(a, 0), 5));
             Assert.False(f.verifSupprimerParticipant(a, Id(a, 0)));
             Assert.False(f.verifSupprimerParticipant(a, Id(a, 1)));
             Assert.True(f.verifSupprimerParticipant(a, Id(a, 2)));
@@ -149,7 +138,7 @@ namespace NosComptes.Tests
         public void TransfersAreAddedModifiedAndDeleted()
         {
             string a = accounts.New(f, "Anne", "Bob");
-            unTransfert ut = Transfert(Id(a, 0), Id(a, 1), 12.5);
+            unTransfert ut = Accounts.Transfert(Id(a, 0), Id(a, 1), 12.5);
             ut.id = f.ajouterTransfert(a, ut);
             Assert.True(ut.id > 0);
             ut.idp_de = Id(a, 1);
@@ -175,7 +164,7 @@ namespace NosComptes.Tests
             Assert.Equal(40, b.total);
             Assert.Equal(new double[] { 40, 0, 0 }, b.lPaye);
             Assert.Equal(new double[] { 30, -10, -20 }, b.lSolde);
-            f.ajouterTransfert(a, Transfert(Id(a, 1), Id(a, 0), 10));
+            f.ajouterTransfert(a, Accounts.Transfert(Id(a, 1), Id(a, 0), 10));
             b = f.computeBilan(a, f.listDepenses(a), lp);
             Assert.Equal(new double[] { 20, 0, -20 }, b.lSolde);
         }

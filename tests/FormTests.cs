@@ -29,10 +29,10 @@ namespace NosComptes.Tests
             Click(handler, EventArgs.Empty);
         }
 
-        private void Click(string handler, EventArgs e)
+        private void Click(string handler, EventArgs e, object sender = null)
         {
             MethodInfo m = typeof(frmComptes).GetMethod(handler, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            try { m.Invoke(form, new object[] { form, e }); }
+            try { m.Invoke(form, new object[] { sender ?? form, e }); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
@@ -189,13 +189,8 @@ namespace NosComptes.Tests
 
         private void FichiersTransfert(string account, double montant)
         {
-            unTransfert ut = new unTransfert();
-            ut.idp_de = ((unParticipant)f.listParticipants(account)[1]).id;
-            ut.idp_a = ((unParticipant)f.listParticipants(account)[0]).id;
-            ut.libelle = "Refund";
-            ut.montant = montant;
-            ut.date = DateTime.Today;
-            f.ajouterTransfert(account, ut);
+            ArrayList lp = f.listParticipants(account);
+            f.ajouterTransfert(account, Accounts.Transfert(((unParticipant)lp[1]).id, ((unParticipant)lp[0]).id, montant));
         }
 
         [Fact]
@@ -466,8 +461,7 @@ namespace NosComptes.Tests
         private bool Typed(char key)
         {
             KeyPressEventArgs e = new KeyPressEventArgs(key);
-            MethodInfo m = typeof(frmComptes).GetMethod("tbMontant_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-            m.Invoke(form, new object[] { form.CT1tbMontant, e });
+            Click("tbMontant_KeyPress", e, form.CT1tbMontant);
             return e.Handled;
         }
     }
