@@ -182,6 +182,11 @@ namespace NosComptes
 		/// SelectedIndexChanged handlers.
 		/// </summary>
 		private int oldindice_de = -1, oldindice_a = -1; 
+		/// <summary>
+		/// True while the right button is down on the accounts list: under Mono the context
+		/// menu's right click also raises ItemActivate, before MouseUp.
+		/// </summary>
+		private bool rightClickC;
 		private System.Windows.Forms.PictureBox pbGeneralS;
 		private System.Windows.Forms.PictureBox pbParticipantsS;
 		private System.Windows.Forms.PictureBox pbDepensesS;
@@ -320,6 +325,8 @@ namespace NosComptes
 			// reached through the context menu attached to the list.
 			lstComptes.Activation = ItemActivation.OneClick;
 			lstComptes.ItemActivate += new System.EventHandler(lstComptes_ItemActivate);
+			lstComptes.MouseDown += new System.Windows.Forms.MouseEventHandler(lstComptes_MouseDown);
+			lstComptes.MouseUp += new System.Windows.Forms.MouseEventHandler(lstComptes_MouseUp);
 			lstComptes.Columns.Add(Compte);
 			Compte.Text = "Account";
 			// The columns of every list here add up to 205 px inside a 220-px list: 205 for
@@ -1874,7 +1881,18 @@ namespace NosComptes
 
 		private void lstComptes_ItemActivate(object sender, System.EventArgs e)
 		{
-			MyAppli.onEditerC_Click();
+			if (!rightClickC)
+				MyAppli.onEditerC_Click();
+		}
+
+		private void lstComptes_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			rightClickC = e.Button == MouseButtons.Right;
+		}
+
+		private void lstComptes_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			rightClickC = false;
 		}
 
 		private void menuItem1_Click(object sender, System.EventArgs e)

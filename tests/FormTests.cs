@@ -128,7 +128,12 @@ namespace NosComptes.Tests
             Start();
             int row = form.lstComptes.Items.IndexOf(form.lstComptes.FindItemWithText(a));
             Select(form.lstComptes, row);
+            // Under Mono a right click raises ItemActivate after the context menu, then MouseUp.
+            MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
+            Click("lstComptes_MouseDown", right);
             Click("LCmir_Click");
+            Click("lstComptes_ItemActivate");
+            Click("lstComptes_MouseUp", right);
             Assert.True(form.panelLR.Visible);
             form.LRtb.Text = "ignored.sdf";
             Back();
