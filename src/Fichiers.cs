@@ -428,10 +428,9 @@ namespace NosComptes
 					DataSet dsr = new DataSet();
 					try
 					{
-						// The new id is taken as the row with the latest LAST_UPDATE, so this read
-						// depends on the insert above having just stamped that row with GETDATE()
-						// on this same connection.
-						SQL =  "SELECT ID_P FROM PARTICIPANTS ORDER BY LAST_UPDATE DESC";
+						// The new id is the highest: IDENTITY ids only grow, while LAST_UPDATE
+						// can tie or go back with the clock.
+						SQL =  "SELECT ID_P FROM PARTICIPANTS ORDER BY ID_P DESC";
 						dar.SelectCommand = new SqlCeCommand();
 						dar.SelectCommand.Connection = conx;
 						dar.SelectCommand.CommandText = SQL;
@@ -675,8 +674,8 @@ namespace NosComptes
 		}
 		public uneDepenseComplete getDepenseInfo ( string filename, int id_d )
 		{
-			// id_d must name an existing expense. udc is only created when its DEPENSES row is
-			// found, and the share lists below are filled on it.
+			// udc is only created when its DEPENSES row is found, and the share lists below are
+			// filled on it; without that row the result is null.
 			ArrayList aP = listParticipants(filename);
 			int nbP = aP.Count;
 			uneDepenseComplete udc = null;
@@ -716,6 +715,7 @@ namespace NosComptes
 				da.SelectCommand.Dispose();
 				da.Dispose();
 			}
+			if ( udc == null ) return null;
 			// preparer tableaux
 			for ( int i=0; i<nbP; i++)
 			{
@@ -830,9 +830,8 @@ namespace NosComptes
 				DataSet dsr = new DataSet();
 				try
 				{
-					// As for participants, the new expense id is the row with the most recent
-					// LAST_UPDATE, which the insert above has just set with GETDATE().
-					SQL =  "SELECT ID_D FROM DEPENSES ORDER BY LAST_UPDATE DESC";
+					// As for participants, the new expense id is the highest one.
+					SQL =  "SELECT ID_D FROM DEPENSES ORDER BY ID_D DESC";
 					dar.SelectCommand = new SqlCeCommand();
 					dar.SelectCommand.Connection = conx;
 					dar.SelectCommand.CommandText = SQL;
@@ -1080,6 +1079,7 @@ namespace NosComptes
 			foreach ( uneDepense ud in ld )
 			{
 				uneDepenseComplete udc = getDepenseInfo(filename, ud.id);
+				if ( udc == null ) continue;
 				b.total += udc.montant;
 				double[] paye = repartition(udc.montant, udc.ap_pp, udc.ap_pv);
 				double[] profite = repartition(udc.montant, udc.ab_pp, udc.ab_pv);
@@ -1190,9 +1190,8 @@ namespace NosComptes
 				DataSet dsr = new DataSet();
 				try
 				{
-					// The new transfer id is the row with the most recent LAST_UPDATE, set by
-					// GETDATE() in the insert just above.
-					SQL =  "SELECT ID_T FROM TRANSFERTS ORDER BY LAST_UPDATE DESC";
+					// The new transfer id is the highest one.
+					SQL =  "SELECT ID_T FROM TRANSFERTS ORDER BY ID_T DESC";
 					dar.SelectCommand = new SqlCeCommand();
 					dar.SelectCommand.Connection = conx;
 					dar.SelectCommand.CommandText = SQL;

@@ -925,7 +925,10 @@ namespace NosComptes
                 int idd = (int)lID_D[indice];
                 // The share or amount mode of each step is deduced from the stored values, since
                 // the expense stores no mode flag.
-                laDepenseComplete = fichiers.getDepenseInfo(filename, idd);
+                uneDepenseComplete udc = fichiers.getDepenseInfo(filename, idd);
+                // Without a stored row, or after a failed read, the list stays shown.
+                if (udc == null) { Cursor.Current = Cursors.Default; return; }
+                laDepenseComplete = udc;
                 bool opp = APayeParPart(laDepenseComplete);
                 bool opb = ABeneficieParPart(laDepenseComplete);
                 mainForm.CD1_1_label1.Text = "Modify expense 1/3";
@@ -1503,9 +1506,9 @@ namespace NosComptes
         /// Validates the expense before it is saved. The payer side is checked first and the
         /// beneficiary side only when the payer side passed, so the user sees one message at a
         /// time. In share mode at least one share must be above zero. In amount mode the amounts
-        /// must add up exactly to the total: with a total of 30, amounts of 10 and 20 pass, while
-        /// 10 and 19.99 fail. The comparison is an exact double equality, so any rounding in the
-        /// entered amounts makes the check fail.
+        /// must add up to the total: with a total of 30, amounts of 10 and 20 pass, while
+        /// 10 and 19.99 fail. The difference is rounded to the 4 decimals that money keeps, so
+        /// that 0.1 and 0.2 make 0.3.
         /// </summary>
         private rcCheckDepense CheckDepenseIsOK(uneDepenseComplete udc)
         {
@@ -1531,7 +1534,7 @@ namespace NosComptes
                 int np = udc.ap_pv.Count;
                 for (int i = 0; i < np; i++)
                     pv_tot = pv_tot + (double)udc.ap_pv[i];
-                if (montant != pv_tot) 
+                if (Math.Round(montant - pv_tot, 4) != 0) 
                     retval = MyApplication.rcCheckDepense.KO_a_paye;
             }
             // The beneficiary side is not examined once the payer side has failed.
@@ -1554,7 +1557,7 @@ namespace NosComptes
                 int np = udc.ab_pv.Count;
                 for (int i = 0; i < np; i++)
                     bv_tot = bv_tot + (double)udc.ab_pv[i];
-                if (montant != bv_tot) 
+                if (Math.Round(montant - bv_tot, 4) != 0) 
                     retval = MyApplication.rcCheckDepense.KO_a_beneficie;
             }
             return retval;

@@ -202,6 +202,10 @@ namespace NosComptes
 		MyApplication MyAppli;
 		int ids;
 		string sep_ds;
+		/// <summary>
+		/// Shown when an amount box read on OK or by a remainder button holds no number.
+		/// </summary>
+		const string AmountNotANumber = "Amounts must be numbers !";
 
 		/// <summary>
 		/// The panels are built first; each is hidden and added to the form. InitializeComponent
@@ -1862,9 +1866,19 @@ namespace NosComptes
 		// Closing
 		private void frmComptes_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// The close is cancelled whenever MyAppli.onFrmClosing returns false.
-			if (!MyAppli.onFrmClosing())
+			// The close is cancelled whenever MyAppli.onFrmClosing returns false, or when an amount
+			// box holds no number (an emptied box, or a lone separator).
+			try
+			{
+				if (!MyAppli.onFrmClosing())
+					e.Cancel = true;
+			}
+			catch (FormatException)
+			{
+				Cursor.Current = Cursors.Default;
+				MessageBox.Show(AmountNotANumber);
 				e.Cancel = true;
+			}
 		}
 		#endregion
 
@@ -2186,7 +2200,8 @@ namespace NosComptes
 
 		private void CD1_2_btnR1_Click(object sender, System.EventArgs e)
 		{
-			CD1_2_tb1.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(0));
+			try { CD1_2_tb1.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(0)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 
 		/// <summary>
@@ -2194,7 +2209,8 @@ namespace NosComptes
 		/// </summary>
 		private void CD1_2_btnR2_Click(object sender, System.EventArgs e)
 		{
-			CD1_2_tb2.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(1));
+			try { CD1_2_tb2.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(1)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 
 		/// <summary>
@@ -2202,7 +2218,8 @@ namespace NosComptes
 		/// </summary>
 		private void CD1_2_btnR3_Click(object sender, System.EventArgs e)
 		{
-			CD1_2_tb3.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(2));
+			try { CD1_2_tb3.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_2_AdditionneSaufCourant(2)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 
 		/// <summary>
@@ -2211,21 +2228,24 @@ namespace NosComptes
 		/// </summary>
 		private void CD1_3_btnR1_Click(object sender, System.EventArgs e)
 		{
-			CD1_3_tb1.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(0));
+			try { CD1_3_tb1.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(0)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 		/// <summary>
 		/// Beneficiary row 2 (index 1).
 		/// </summary>
 		private void CD1_3_btnR2_Click(object sender, System.EventArgs e)
 		{
-			CD1_3_tb2.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(1));
+			try { CD1_3_tb2.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(1)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 		/// <summary>
 		/// Beneficiary row 3 (index 2).
 		/// </summary>
 		private void CD1_3_btnR3_Click(object sender, System.EventArgs e)
 		{
-			CD1_3_tb3.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(2));
+			try { CD1_3_tb3.Text = MyConvert.ToFrmString(Convert.ToDouble(CD1_1_tbPrix.Text) - MyAppli.CD1_3_AdditionneSaufCourant(2)); }
+			catch (FormatException) { MessageBox.Show(AmountNotANumber); }
 		}
 
 		/// <summary>

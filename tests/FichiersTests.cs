@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using System.IO;
 using Xunit;
 
@@ -131,7 +132,29 @@ namespace NosComptes.Tests
             Assert.Single(Accounts.Answering(delegate { Assert.False(f.supprimerDepense(a, id, false)); }));
             Assert.True(f.supprimerDepense(a, id, true));
             Assert.Empty(f.listDepenses(a));
+            Assert.Null(f.getDepenseInfo(a, id));
             Assert.True(f.verifSupprimerParticipant(a, Id(a, 0)));
+        }
+
+        [Fact]
+        public void NewRowsGetTheirOwnIdsAfterTheClockWentBack()
+        {
+            string a = accounts.New(f, "Anne", "Bob");
+            int d = f.ajouterDepense(a, Accounts.Depense(10, new double[] { 1, 0 }, false, new double[] { 1, 1 }, false));
+            int t = f.ajouterTransfert(a, Accounts.Transfert(Id(a, 0), Id(a, 1), 5));
+            // The rows were stamped before the device's clock was set back.
+            SqlCeConnection conx = new SqlCeConnection("Data Source=" + Accounts.Folder + a);
+            conx.Open();
+            foreach (string table in new[] { "PARTICIPANTS", "DEPENSES", "TRANSFERTS" })
+            {
+                SqlCeCommand cmd = conx.CreateCommand();
+                cmd.CommandText = "UPDATE " + table + " SET LAST_UPDATE = '2100-01-01'";
+                cmd.ExecuteNonQuery();
+            }
+            conx.Close();
+            Assert.Equal(Id(a, 1) + 1, f.ajouterParticipant(a, "Cleo", 1));
+            Assert.Equal(d + 1, f.ajouterDepense(a, Accounts.Depense(20, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 1 }, false)));
+            Assert.Equal(t + 1, f.ajouterTransfert(a, Accounts.Transfert(Id(a, 1), Id(a, 0), 5)));
         }
 
         [Fact]

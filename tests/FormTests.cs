@@ -305,20 +305,21 @@ namespace NosComptes.Tests
             string a = accounts.New(f, "Anne", "Bob");
             Start();
             Open(a);
-            AddExpense("Hotel", "30");
+            AddExpense("Hotel", "30.3");
             form.CD1_2_rbValeur.Checked = true;
             Assert.True(form.CD1_2_tb1.Visible && form.CD1_2_btnR2.Visible && !form.CD1_2_nud1.Visible);
-            form.CD1_2_tb1.Text = "10";
+            form.CD1_2_tb1.Text = "10.1";
             Click("CD1_2_btnR2_Click");
-            Assert.Equal("20.00", form.CD1_2_tb2.Text);
+            Assert.Equal("20.20", form.CD1_2_tb2.Text);
             Click("btn_2goto3_Click");
             form.CD1_3_rbValeur.Checked = true;
             Click("CD1_3_btnR1_Click");
-            Assert.Equal("30.00", form.CD1_3_tb1.Text);
-            Ok();
+            Assert.Equal("30.30", form.CD1_3_tb1.Text);
+            // 10.1 + 20.2 is not 30.3 in binary floating point, and still passes.
+            Assert.Empty(Accounts.Answering(Ok));
             uneDepenseComplete udc = f.getDepenseInfo(a, ((uneDepense)Assert.Single(f.listDepenses(a))).id);
-            Assert.Equal(new object[] { 10.0, 20.0 }, udc.ap_pv.ToArray());
-            Assert.Equal(new object[] { 30.0, 0.0 }, udc.ab_pv.ToArray());
+            Assert.Equal(new object[] { 10.1, 20.2 }, udc.ap_pv.ToArray());
+            Assert.Equal(new object[] { 30.3, 0.0 }, udc.ab_pv.ToArray());
         }
 
         [Fact]
@@ -339,6 +340,9 @@ namespace NosComptes.Tests
             form.CD1_3_rbValeur.Checked = true;
             form.CD1_3_tb1.Text = "29.99";
             Assert.Equal("Define who profited", Text(Accounts.Answering(Ok)));
+            form.CD1_1_tbPrix.Text = "";
+            Assert.Equal("Amounts must be numbers !", Text(Accounts.Answering(delegate { Click("CD1_3_btnR2_Click"); })));
+            Assert.Equal("Amounts must be numbers !", Text(Accounts.Answering(Ok)));
             Assert.True(form.panelCompteD1_3.Visible);
             Back();
             Assert.True(form.panelCompteD.Visible);
@@ -367,6 +371,10 @@ namespace NosComptes.Tests
             uneDepense ud = (uneDepense)Assert.Single(f.listDepenses(a));
             Assert.Equal("Trains", ud.libelle);
             Assert.Equal(new DateTime(2026, 3, 4), ud.date);
+            // Gone from the file behind the list: Modify keeps the list shown.
+            f.supprimerDepense(a, ud.id, true);
+            Click("btnModifierD_Click");
+            Assert.True(form.panelCompteD.Visible);
 
             Accounts.Answering(delegate { Click("btnSupprimerD_Click"); });
             Assert.Empty(form.CDlvD.Items);
