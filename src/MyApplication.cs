@@ -905,10 +905,10 @@ namespace NosComptes
             for (int i = 0; i < np; i++)
             {
                 unParticipant up = (unParticipant)lp[i];
-                laDepenseComplete.ap_pp.Add((int)0);
-                laDepenseComplete.ap_pv.Add((double)0.0);
+                laDepenseComplete.ap_pp.Add(0);
+                laDepenseComplete.ap_pv.Add(0.0);
                 laDepenseComplete.ab_pp.Add(up.part);
-                laDepenseComplete.ab_pv.Add((double)0.0);
+                laDepenseComplete.ab_pv.Add(0.0);
             }
             bool opp = true;
             bool opb = true;
@@ -1045,7 +1045,7 @@ namespace NosComptes
             {
                 if (i != pos)
                 {
-                    TextBox tb = (TextBox)mainForm.CD1_2_lTB[i];
+                    TextBox tb = mainForm.CD1_2_lTB[i];
                     tot = tot + Convert.ToDouble(tb.Text);
                 }
             }
@@ -1125,7 +1125,7 @@ namespace NosComptes
             {
                 if (i != pos)
                 {
-                    TextBox tb =(TextBox) mainForm.CD1_3_lTB[i];
+                    TextBox tb = mainForm.CD1_3_lTB[i];
                     tot = tot + Convert.ToDouble(tb.Text);
                 }
             }
@@ -1185,21 +1185,21 @@ namespace NosComptes
                 {
                     mainForm.CD1_2_nud1.Value = Convert.ToInt32(laDepenseComplete.ap_pp[0]);
                     mainForm.CD1_2_nud1.Visible = true;
-                    ((TextBox)mainForm.CD1_2_tb1).Text = "0,00";
+                    mainForm.CD1_2_tb1.Text = "0,00";
                 }
                 else mainForm.CD1_2_nud1.Visible = false;
                 if (np > 1)
                 {
                     mainForm.CD1_2_nud2.Value = Convert.ToInt32(laDepenseComplete.ap_pp[1]);
                     mainForm.CD1_2_nud2.Visible = true;
-                    ((TextBox)mainForm.CD1_2_tb2).Text = "0,00";
+                    mainForm.CD1_2_tb2.Text = "0,00";
                 }
                 else mainForm.CD1_2_nud2.Visible = false;
                 if (np > 2)
                 {
                     mainForm.CD1_2_nud3.Value = Convert.ToInt32(laDepenseComplete.ap_pp[2]);
                     mainForm.CD1_2_nud3.Visible = true;
-                    ((TextBox)mainForm.CD1_2_tb3).Text = "0,00";
+                    mainForm.CD1_2_tb3.Text = "0,00";
                 }
                 else mainForm.CD1_2_nud3.Visible = false;
             }
@@ -1282,21 +1282,21 @@ namespace NosComptes
                 {
                     mainForm.CD1_3_nud1.Value = Convert.ToInt32(laDepenseComplete.ab_pp[0]);
                     mainForm.CD1_3_nud1.Visible = true;
-                    ((TextBox)mainForm.CD1_3_tb1).Text = "0,00";
+                    mainForm.CD1_3_tb1.Text = "0,00";
                 }
                 else mainForm.CD1_3_nud1.Visible = false;
                 if (np > 1)
                 {
                     mainForm.CD1_3_nud2.Value = Convert.ToInt32(laDepenseComplete.ab_pp[1]);
                     mainForm.CD1_3_nud2.Visible = true;
-                    ((TextBox)mainForm.CD1_3_tb2).Text = "0,00";
+                    mainForm.CD1_3_tb2.Text = "0,00";
                 }
                 else mainForm.CD1_3_nud2.Visible = false;
                 if (np > 2)
                 {
                     mainForm.CD1_3_nud3.Value = Convert.ToInt32(laDepenseComplete.ab_pp[2]);
                     mainForm.CD1_3_nud3.Visible = true;
-                    ((TextBox)mainForm.CD1_3_tb3).Text = "0,00";
+                    mainForm.CD1_3_tb3.Text = "0,00";
                 }
                 else mainForm.CD1_3_nud3.Visible = false;
             }
@@ -1514,7 +1514,7 @@ namespace NosComptes
         {
             rcCheckDepense retval = MyApplication.rcCheckDepense.OK;
             //Verifier coherences : le montant doit etre le meme
-            double montant = (double)udc.montant;
+            double montant = udc.montant;
             //Verifier bien quil y a un montant precis
             bool a_paye_part = APayeParPart(udc);
             // APayeParPart also returns true when every value is zero. An untouched payer step

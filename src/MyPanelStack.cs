@@ -30,7 +30,7 @@ namespace NosComptes
                 currentP.Hide();
             }
             p.Show();
-            lPanel.Add((Panel)p);
+            lPanel.Add(p);
         }
 
         public Panel PopAndShow()
@@ -76,7 +76,7 @@ namespace NosComptes
 
             // On affiche le suivant
             p.Show();
-            lPanel.Add((Panel)p);
+            lPanel.Add(p);
         }
 
         public void PopAllAndShow(Panel p)
@@ -94,7 +94,7 @@ namespace NosComptes
 
             // On affiche le nouveau
             p.Show();
-            lPanel.Add((Panel)p);
+            lPanel.Add(p);
         }
 
     }
