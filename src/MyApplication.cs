@@ -95,24 +95,19 @@ namespace NosComptes
             unBilan b = fichiers.computeBilan(filename, ld, lp);
             mainForm.BlblCompte.Text = filename;
             StringBuilder sb = new StringBuilder();
-            string s = "Total expenses    :"+MyConvert.ToFrmStringD9(b.total)+" €\r\n";
-            sb.Append(s);
+            sb.Append("Total expenses    :"+MyConvert.ToFrmStringD9(b.total)+" €\r\n");
             sb.Append("\r\nPaid by:\r\n");
             int nn = lp.Count;
             for (int i = 0; i < nn; i++)
             {
-                string ss = ((unParticipant)lp[i]).nom;
-                double vv = (double)b.lPaye[i];
-                string sss = MyConvert.ToFrmStringG19(ss) +MyConvert.ToFrmStringD9(vv)+ " €\r\n";
-                sb.Append(sss);
+                sb.Append(MyConvert.ToFrmStringG19(((unParticipant)lp[i]).nom)
+                    +MyConvert.ToFrmStringD9(b.lPaye[i])+" €\r\n");
             }
             sb.Append("\r\nBalance:\r\n");
             for (int i = 0; i < nn; i++)
             {
-                string ss = ((unParticipant)lp[i]).nom;
-                double vv = (double)b.lSolde[i];
-                string sss =  MyConvert.ToFrmStringG19(ss)+MyConvert.ToFrmStringD9(vv)+" €\r\n";
-                sb.Append(sss);
+                sb.Append(MyConvert.ToFrmStringG19(((unParticipant)lp[i]).nom)
+                    +MyConvert.ToFrmStringD9(b.lSolde[i])+" €\r\n");
             }
             // Matches the sign convention of lSolde as produced by computeBilan.
             sb.Append("\r\nA negative value is an\r\namount due to the group");
@@ -910,9 +905,7 @@ namespace NosComptes
                 laDepenseComplete.ab_pp.Add(up.part);
                 laDepenseComplete.ab_pv.Add(0.0);
             }
-            bool opp = true;
-            bool opb = true;
-            FillPanelfromUneDepense(opp,opb);
+            FillPanelfromUneDepense(true, true);
             requestPageUneDepense(3311);
             Cursor.Current = Cursors.Default;
         }

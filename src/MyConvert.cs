@@ -5,9 +5,8 @@ namespace NosComptes
   public class MyConvert
   {
     public static string ToSqlCeString(double d)
-    { string s = d.ToString();
-      // The current culture may write 12,5, but the query needs 12.5.
-      return s.Replace(",",".");
+    { // The current culture may write 12,5, but the query needs 12.5.
+      return d.ToString().Replace(",",".");
     }
 
     public static string ToSqlCeString(string s)
@@ -15,8 +14,7 @@ namespace NosComptes
     }
 
     public static string ToSqlCeString(DateTime d)
-    { string s = d.Month+"/"+d.Day+"/"+d.Year;
-      return s;
+    { return d.Month+"/"+d.Day+"/"+d.Year;
     }
 
     public static string ToFrmString(double d)
@@ -24,16 +22,14 @@ namespace NosComptes
     }
 
     public static string ToFrmStringD9(double d)
-    { string s = d.ToString("f2");
-      return s.PadLeft(9,' ');
+    { return d.ToString("f2").PadLeft(9,' ');
     }
 
     public static string ToFrmStringG19(string s)
     { if (s.Length > 16)
-        { string s2 = s.Substring(0,16);
-          // Longer labels keep 16 characters plus three dots, so every result is 19 characters
+        { // Longer labels keep 16 characters plus three dots, so every result is 19 characters
           // wide.
-          return s2.PadRight(19,'.');
+          return s.Substring(0,16).PadRight(19,'.');
         }
       else
         return s.PadRight(19,'.');
