@@ -814,7 +814,6 @@ namespace NosComptes
 			{
 				conx = new SqlCeConnection(connectionString);
 				conx.Open();
-				MyConvert.ToSqlCeString(udc.date);
 				// ajout entree principale
 				SqlCeCommand cmd = conx.CreateCommand();
 				// The libelle goes in as a parameter. The amount and date are built into the text,
@@ -1175,7 +1174,6 @@ namespace NosComptes
 				conx = new SqlCeConnection(connectionString);
 				conx.Open();
 				// ajout entree principale
-				MyConvert.ToSqlCeString(ut.date);
 				SqlCeCommand cmd = conx.CreateCommand();
 				string SQL = @"INSERT INTO TRANSFERTS(DE_ID_P,A_ID_P,LIBELLE,MONTANT,DATE,LAST_UPDATE) VALUES("
 					+ut.idp_de+","
