@@ -468,7 +468,7 @@ namespace NosComptes
 			try
 			{
 				conx = new SqlCeConnection(connectionString);
-				bool vS=false;
+				bool nomPris=false;
 				string SQL = @"SELECT ID_P FROM PARTICIPANTS WHERE NOM LIKE @nom";
 				SqlCeDataAdapter da = new SqlCeDataAdapter(SQL,conx);
 				da.SelectCommand.Parameters.Add(ParamTexte("@nom", nouveauNom));
@@ -484,10 +484,10 @@ namespace NosComptes
 					if ( id_p != i_id_p )
 					{
 						MessageBox.Show("ERROR: this name already exist");
-						vS=true;
+						nomPris=true;
 					}
 				}
-				if ( vS )
+				if ( nomPris )
 				{
 					retour = false;
 				}

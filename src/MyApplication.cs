@@ -422,12 +422,12 @@ namespace NosComptes
                             // lID_D and ld stay parallel to the CDlvD rows, so a later selection
                             // index maps to the same expense.
                             lID_D.Add(fait);
-                            uneDepense up = new uneDepense();
-                            up.id = fait;
-                            up.libelle = laDepenseComplete.libelle;
-                            up.montant = laDepenseComplete.montant;
-                            up.date = laDepenseComplete.date;
-                            ld.Add(up);
+                            uneDepense ud = new uneDepense();
+                            ud.id = fait;
+                            ud.libelle = laDepenseComplete.libelle;
+                            ud.montant = laDepenseComplete.montant;
+                            ud.date = laDepenseComplete.date;
+                            ld.Add(ud);
                             panelStack.PopAndShow();
                             mainForm.tbbAnnuler.Visible = false;
                             affichageCourant = 33;
@@ -474,12 +474,12 @@ namespace NosComptes
                                 laDepenseComplete.libelle;
                             mainForm.CDlvD.Items[indice].SubItems[2].Text =
                                 MyConvert.ToFrmString(laDepenseComplete.montant);
-                            uneDepense up = new uneDepense();
-                            up.id = laDepenseComplete.id;
-                            up.libelle = laDepenseComplete.libelle;
-                            up.montant = laDepenseComplete.montant;
-                            up.date = laDepenseComplete.date;
-                            ld[indice] = up;
+                            uneDepense ud = new uneDepense();
+                            ud.id = laDepenseComplete.id;
+                            ud.libelle = laDepenseComplete.libelle;
+                            ud.montant = laDepenseComplete.montant;
+                            ud.date = laDepenseComplete.date;
+                            ld[indice] = ud;
                             panelStack.PopAndShow();
                             mainForm.tbbAnnuler.Visible = false;
                             affichageCourant = 33;
@@ -528,20 +528,20 @@ namespace NosComptes
                 }
                 else
                 {
-                    int deop = mainForm.CT1cbDe.SelectedIndex;
-                    int apop = mainForm.CT1cbA.SelectedIndex;
+                    int indice_de = mainForm.CT1cbDe.SelectedIndex;
+                    int indice_a = mainForm.CT1cbA.SelectedIndex;
                     // Both combo boxes must have a selection. SelectedIndex is -1 when empty, and
                     // the index maps directly into lp.
-                    if (deop >= 0 && apop >= 0)
+                    if (indice_de >= 0 && indice_a >= 0)
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         unTransfert ut = new unTransfert();
                         ut.date = mainForm.CT1m_picker.Value;
                         ut.libelle = mainForm.CT1tbLibelle.Text;
                         ut.montant = Convert.ToDouble(mainForm.CT1tbMontant.Text);
-                        unParticipant upde = (unParticipant)lp[deop];
+                        unParticipant upde = (unParticipant)lp[indice_de];
                         ut.idp_de = upde.id;
-                        unParticipant upa = (unParticipant)lp[apop];
+                        unParticipant upa = (unParticipant)lp[indice_a];
                         ut.idp_a = upa.id;
                         int idtrans = fichiers.ajouterTransfert(filename, ut);
                         // ajouterTransfert returns the new id, with a positive value meaning
@@ -582,9 +582,9 @@ namespace NosComptes
                 }
                 else
                 {
-                    int deop = mainForm.CT1cbDe.SelectedIndex;
-                    int apop = mainForm.CT1cbA.SelectedIndex;
-                    if (deop >= 0 && apop >= 0)
+                    int indice_de = mainForm.CT1cbDe.SelectedIndex;
+                    int indice_a = mainForm.CT1cbA.SelectedIndex;
+                    if (indice_de >= 0 && indice_a >= 0)
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         unTransfert ut = new unTransfert();
@@ -592,9 +592,9 @@ namespace NosComptes
                         ut.date = mainForm.CT1m_picker.Value;
                         ut.libelle = mainForm.CT1tbLibelle.Text;
                         ut.montant = Convert.ToDouble(mainForm.CT1tbMontant.Text);
-                        unParticipant upde = (unParticipant)lp[deop];
+                        unParticipant upde = (unParticipant)lp[indice_de];
                         ut.idp_de = upde.id;
-                        unParticipant upa = (unParticipant)lp[apop];
+                        unParticipant upa = (unParticipant)lp[indice_a];
                         ut.idp_a = upa.id;
                         if (fichiers.modifierTransfert(filename, ut))
                         {
