@@ -33,6 +33,18 @@ namespace NosComptes.Tests
             return name;
         }
 
+        /// <summary>
+        /// Participants A, B and C (coefficient 2), and one expense of 40 paid by A and shared
+        /// 1, 1 and 2: the report's account.
+        /// </summary>
+        public string NewForReport(Fichiers f)
+        {
+            string name = New(f, "A", "B");
+            f.ajouterParticipant(name, "C", 2);
+            f.ajouterDepense(name, Depense(40, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 2 }, false));
+            return name;
+        }
+
         public void Dispose()
         {
             foreach (string name in names)

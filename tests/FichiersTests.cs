@@ -179,9 +179,7 @@ namespace NosComptes.Tests
         [Fact]
         public void ReportSplitsByCoefficientAndCountsTransfers()
         {
-            string a = accounts.New(f, "A", "B");
-            f.ajouterParticipant(a, "C", 2);
-            f.ajouterDepense(a, Accounts.Depense(40, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 2 }, false));
+            string a = accounts.NewForReport(f);
             ArrayList lp = f.listParticipants(a);
             unBilan b = f.computeBilan(a, f.listDepenses(a), lp);
             Assert.Equal(40, b.total);

@@ -439,9 +439,7 @@ namespace NosComptes.Tests
         [Fact]
         public void ReportGivesTotalPaidAndBalances()
         {
-            string a = accounts.New(f, "A", "B");
-            f.ajouterParticipant(a, "C", 2);
-            f.ajouterDepense(a, Accounts.Depense(40, new double[] { 1, 0, 0 }, false, new double[] { 1, 1, 2 }, false));
+            string a = accounts.NewForReport(f);
             FichiersTransfert(a, 10);
             Start();
             Open(a);
